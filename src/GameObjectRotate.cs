@@ -14,6 +14,6 @@ public class GameObjectRotate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		float _angle=m_AnglePerSec*Time.deltaTime;
-		transform.Rotate(Vector3.forward*m_AnglePerSec);
+		transform.Rotate(Vector3.forward*_angle);
 	}
 }
