@@ -28,6 +28,9 @@ namespace UnityEngine {
 			Input.m_Pressed.Clear ();
 		}
 
+		/// <summary>
+		/// Calls a message on the awake, active scripts; Start once, before their first FixedUpdate or Update.
+		/// </summary>
 		static void Call (string message) {
 			foreach (MonoBehaviour b in Objects.SelectMany (g => g.m_Components).OfType<MonoBehaviour> ().ToList ()) {
 				if (b.m_Awoken && b.gameObject.activeInHierarchy && (message == "Start") != b.m_Started) {

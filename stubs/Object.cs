@@ -127,7 +127,7 @@ namespace UnityEngine {
 			return copy;
 		}
 		/// <summary>
-		/// Calls a message on the object's scripts, as the physics does.
+		/// Sends a message (the physics' trigger and collision messages) to the object's scripts.
 		/// </summary>
 		internal void Send (string message, object arg) {
 			m_Components.OfType<MonoBehaviour> ().ToList ().ForEach (b => b.Send (message, arg));

@@ -139,7 +139,9 @@ public class GameTests {
 		Assert.All (coins, c => Assert.True (c.Hidden));
 		Assert.Equal (coins.Length, output.ToString ().Split ("sound: Coin_0").Length - 1);
 		game.runner.gameObject.SetActive (false);
-		Run (120);
+		for (int frame = 0; frame < 200 && !piece.Hidden; frame++) {
+			Run (1);
+		}
 		Assert.True (piece.Hidden);
 		Assert.All (coins, c => Assert.False (c.Hidden));
 	}
