@@ -23,7 +23,7 @@ public static class Program {
 
 	static bool Run (string[] words) {
 		GameController controller = GameController.Default;
-		int width = 0, height = 0;
+		int frames = 0, width = 0, height = 0;
 		switch (words.Length == 0 ? "" : words[0]) {
 		case "start":
 			controller.StartGame ();
@@ -32,8 +32,8 @@ public static class Program {
 			Input.Press (UserInput.Jump);
 			Engine.Frame ();
 			break;
-		case "run" when words.Length == 2 && int.TryParse (words[1], out width):
-			for (int i = 0; i < width; i++) {
+		case "run" when words.Length == 2 && int.TryParse (words[1], out frames):
+			for (int i = 0; i < frames; i++) {
 				Engine.Frame ();
 			}
 			break;

@@ -41,7 +41,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Wake (GameObject go) {
-			foreach (MonoBehaviour b in go.Tree ().Where (g => g.activeInHierarchy).SelectMany (g => g.m_Components).OfType<MonoBehaviour> ().ToList ()) {
+			foreach (MonoBehaviour b in go.GetComponentsInChildren<MonoBehaviour> ()) {
 				if (!b.m_Awoken) {
 					b.m_Awoken = true;
 					b.Send ("Awake");
@@ -51,7 +51,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Disable (GameObject go) {
-			foreach (MonoBehaviour b in go.Tree ().Where (g => g.activeInHierarchy).SelectMany (g => g.m_Components).OfType<MonoBehaviour> ().ToList ()) {
+			foreach (MonoBehaviour b in go.GetComponentsInChildren<MonoBehaviour> ()) {
 				if (b.m_Awoken) {
 					b.Send ("OnDisable");
 				}
