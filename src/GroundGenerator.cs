@@ -71,7 +71,7 @@ public class GroundGenerator : MonoBehaviour {
 			_ground.Hidden = true;
 			_ground.WhereToDie = m_WhereToDie;			
 			m_AllGround.Add(_ground);
-			// Total weight is taken at the starting level.
+			// Total weight at the starting level; PickOneGround takes it again at the current level.
 			m_TotalChance += _ground.ChanceToSpawn(GameInfo.GameLevel);
 		}
 	}
@@ -89,12 +89,11 @@ public class GroundGenerator : MonoBehaviour {
     Ground PickOneGround(){
         // Roll from 1 to the total weight; with weights 10, 5, 10 a roll of 13 lands on the second
         // piece.
+        m_TotalChance = m_AllGround.Sum(g => g.ChanceToSpawn(GameInfo.GameLevel));
         int _rnd = Random.Range(1, m_TotalChance+1);        
         int _num = 0;
         for (int i = 0; i < m_AllGround.Count; i++)
         {            
-            // Weights are read at the current level while the total is not updated, so a roll can
-            // fall past the last piece and return null.
             _num += m_AllGround[i].ChanceToSpawn(GameInfo.GameLevel);
             if (_num>= _rnd)
             {

@@ -279,8 +279,16 @@ public class GameTests {
 			foreach (GroundType type in saved.Keys.Where (t => t != GroundType.GoDown)) {
 				Array.Clear (GroundChance.GetChanceByGroundType (type));
 			}
+			// Level 0 weighs more than the later levels, so picks there must roll within the smaller total.
+			GroundChance.GetChanceByGroundType (GroundType.GoDown)[0] = 50;
 			GameController game = Load ();
 			Assert.All (game.groundsController.GroundsInUse.Skip (2), g => Assert.Equal (GroundType.GoDown, g.TypeOfGround));
+			game.runner.gameObject.SetActive (false);
+			game.StartGame ();
+			game.groundsController.transform.position = new Vector3 (-150f, 0f, 0f);
+			Run (10);
+			Assert.Equal (2, GameInfo.GameLevel);
+			Assert.All (game.groundsController.GroundsInUse, g => Assert.Equal (GroundType.GoDown, g.TypeOfGround));
 		} finally {
 			foreach (KeyValuePair<GroundType, int[]> pair in saved) {
 				pair.Value.CopyTo (GroundChance.GetChanceByGroundType (pair.Key), 0);
