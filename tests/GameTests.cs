@@ -279,7 +279,7 @@ public class GameTests {
 			foreach (GroundType type in saved.Keys.Where (t => t != GroundType.GoDown)) {
 				Array.Clear (GroundChance.GetChanceByGroundType (type));
 			}
-			// Level 0 weighs more than the later levels, so picks there must roll within the smaller total.
+			// Level 0 weighs more than the later levels, so a pick at a later level must roll within its smaller total.
 			GroundChance.GetChanceByGroundType (GroundType.GoDown)[0] = 50;
 			GameController game = Load ();
 			Assert.All (game.groundsController.GroundsInUse.Skip (2), g => Assert.Equal (GroundType.GoDown, g.TypeOfGround));
