@@ -8,7 +8,7 @@ public class Coin : MonoBehaviour, ICoin {
     public event EventHandler Eaten;
 	void OnTriggerEnter2D(Collider2D coll){
         // The Hidden check stops a second trigger from paying out twice.
-        if (!Hidden&&coll.gameObject.tag== "Runner")
+        if (!Hidden&&coll.gameObject.tag== ObjectTags.RunnerTag)
         {
             Hidden = true;
             if (Eaten != null)
@@ -20,10 +20,10 @@ public class Coin : MonoBehaviour, ICoin {
     {
         // Hidden is true only while on the NotVisible layer; setting false always restores
         // Default.
-        get { return gameObject.layer == LayerMask.NameToLayer("NotVisible"); }
+        get { return gameObject.layer == LayerMask.NameToLayer(LayerName.NotVisible); }
         set
         {
-            gameObject.layer = value? LayerMask.NameToLayer("NotVisible"):LayerMask.NameToLayer("Default");
+            gameObject.layer = value? LayerMask.NameToLayer(LayerName.NotVisible):LayerMask.NameToLayer(LayerName.Default);
         }
     }
 }
