@@ -48,7 +48,7 @@ public class GameController : MonoBehaviour {
 		// The scene starts frozen on the home screen until StartGame resumes time.
 		Time.timeScale = 0;
 		State = GameState.Home;
-		m_GameController = gameObject.GetComponent<GameController> ();		
+		m_GameController = this;		
 	}
 
 	public void LevelRestart(){

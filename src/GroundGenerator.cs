@@ -66,7 +66,7 @@ public class GroundGenerator : MonoBehaviour {
 		foreach (GameObject g_Ground in m_AllGroundPrefab)
 		{
 			// One hidden template per prefab, kept only for reading weights and cloning.
-			Ground _ground = Instantiate(g_Ground).GetComponent<Ground>() as Ground ;            
+			Ground _ground = Instantiate(g_Ground).GetComponent<Ground>();            
 			_ground.transform.position = 20 * Vector3.down;
 			_ground.Hidden = true;
 			_ground.WhereToDie = m_WhereToDie;			

@@ -114,7 +114,7 @@ public class GroundsController : MonoBehaviour {
     void PositionAGround(Ground ground,float gapLen)
     {
         // Each piece starts where the last one ends plus the gap, at the shared ground height.
-        ground.transform.position = new Vector3(m_LastGround.GetComponent<Ground>().TailPositionX + gapLen, PositionDefine.GroundBown.y, PositionDefine.GroundBown.z);
+        ground.transform.position = new Vector3(m_LastGround.TailPositionX + gapLen, PositionDefine.GroundBown.y, PositionDefine.GroundBown.z);
         ground.Hidden = false;
         ground.ReadyToDie += M_LastGround_ReadyToDie;
         ground.transform.SetParent(this.transform);
