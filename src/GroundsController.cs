@@ -70,7 +70,7 @@ public class GroundsController : MonoBehaviour {
 		Ground _ground = m_Generator.NormalGround;
 		_ground.transform.position = PositionDefine.GroundBown;
 		_ground.Hidden = false;
-		_ground.ReadyToDie += M_LastGround_ReadyToDie;
+		_ground.ReadyToDie += Ground_ReadyToDie;
 		_ground.transform.SetParent(this.transform);
 		m_LastGround = _ground;		
 		// Two gapless plain pieces give a safe runway before random gaps start.
@@ -94,13 +94,13 @@ public class GroundsController : MonoBehaviour {
 		GameInfo.Distance = Mathf.Abs (transform.position.x);
 	}
 
-	void M_LastGround_ReadyToDie (object sender, System.EventArgs e)
+	void Ground_ReadyToDie (object sender, System.EventArgs e)
 	{
 		Ground _ground = (Ground)sender;
 		_ground.Hidden = true;
 		// Unsubscribe before pooling, so a reused piece gets only the handler added when it is
 		// placed again.
-		_ground.ReadyToDie -= M_LastGround_ReadyToDie;
+		_ground.ReadyToDie -= Ground_ReadyToDie;
 		GroundsInUse.Remove(_ground);
 		m_Generator.TakeBack (_ground);
 		// One piece out, one in, so the number on screen stays the same.
@@ -116,7 +116,7 @@ public class GroundsController : MonoBehaviour {
         // Each piece starts where the last one ends plus the gap, at the shared ground height.
         ground.transform.position = new Vector3(m_LastGround.TailPositionX + gapLen, PositionDefine.GroundBown.y, PositionDefine.GroundBown.z);
         ground.Hidden = false;
-        ground.ReadyToDie += M_LastGround_ReadyToDie;
+        ground.ReadyToDie += Ground_ReadyToDie;
         ground.transform.SetParent(this.transform);
         m_LastGround = ground;
         GroundsInUse.Add(ground);
